@@ -25,7 +25,7 @@ namespace SysConfigApp
             try
             {
                 var image = File.ReadAllBytes(strImgPath);
-                var oResult = client.IdCardFront(image);
+                var oResult = client.Idcard(image, "front");
                 // Only "normal" goes on to field reading. Every other status, including values not
                 // listed, throws with a message meant for the user.
                 string strStatus = oResult["image_status"].ToString();

@@ -5,6 +5,7 @@ using System.IO;
 using System.Windows.Forms;
 using BLL;
 using BLL.WebService;
+using SysConfig = BLL.WebService.SysConfig;
 
 namespace SysConfigApp
 {

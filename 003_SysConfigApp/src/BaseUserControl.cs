@@ -1,0 +1,11 @@
+namespace SysConfigApp
+{
+    using System.Windows.Forms;
+
+    /// <summary>
+    /// Base of the attachment controls.
+    /// </summary>
+    public class BaseUserControl : UserControl
+    {
+    }
+}
