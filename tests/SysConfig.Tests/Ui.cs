@@ -51,10 +51,8 @@ namespace SysConfig.Tests
 
     static class Ui
     {
-        public static string StdServiceUrl
-        {
-            get { return ConfigurationManager.AppSettings["StdServiceUrl"]; }
-        }
+        /// <summary>Read once: Mono's configuration stops answering once the screens have run.</summary>
+        public static readonly string StdServiceUrl = ConfigurationManager.AppSettings["StdServiceUrl"];
 
         /// <summary>A private field of a form or control, such as one of its child controls.</summary>
         public static T Field<T>(object owner, string name)
