@@ -1,8 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Configuration;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -19,7 +23,7 @@ namespace SysConfig.Tests
         public readonly List<string> Messages = new List<string>();
         private readonly Queue<Action<Form>> answers;
         private readonly HashSet<Form> seen = new HashSet<Form>();
-        private readonly Timer timer = new Timer { Interval = 50 };
+        private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
 
         public Modals(params Action<Form>[] answers)
         {
@@ -43,6 +47,17 @@ namespace SysConfig.Tests
             return form => form.DialogResult = result;
         }
 
+        /// <summary>Answers a file dialog as a user would: types the file's path and clicks 打开.</summary>
+        public static Action<Form> Open(string path)
+        {
+            return form =>
+            {
+                object dialog = Ui.Field<object>(form, "owner");
+                Ui.Field<ComboBox>(dialog, "fileNameComboBox").Text = path;
+                Ui.Click(dialog, "openSaveButton");
+            };
+        }
+
         public void Dispose()
         {
             timer.Dispose();
@@ -57,7 +72,38 @@ namespace SysConfig.Tests
         /// <summary>A private field of a form or control, such as one of its child controls.</summary>
         public static T Field<T>(object owner, string name)
         {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
+            Type type = owner.GetType();
+            while (type.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance) == null) type = type.BaseType;
+            return (T)type.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
+        }
+
+        public static void Click(object owner, string button)
+        {
+            Field<Button>(owner, button).PerformClick();
+        }
+
+        /// <summary>A small JPEG picture of a colour of its own, in a new file.</summary>
+        public static string Picture()
+        {
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".jpg");
+            using (Bitmap bitmap = new Bitmap(8, 8))
+            {
+                using (Graphics graphics = Graphics.FromImage(bitmap))
+                    graphics.Clear(Color.FromArgb(255, Color.FromArgb(Guid.NewGuid().GetHashCode())));
+                bitmap.Save(path, ImageFormat.Jpeg);
+            }
+            return path;
+        }
+
+        /// <summary>Lets the form's events run until the condition holds.</summary>
+        public static void WaitFor(Func<bool> condition)
+        {
+            for (int i = 0; i < 400 && !condition(); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(25);
+            }
+            Assert.True(condition());
         }
 
         /// <summary>Shows the form and lets it load and lay out.</summary>
