@@ -428,7 +428,7 @@ namespace SysConfigApp
                 }
                 catch (Exception ex)
                 {
-                    MessageBox.Show("驾驶证识别失败，请重试！" + ex.Message, "出错提示",
+                    MessageBox.Show("行驶证识别失败，请重试！" + ex.Message, "出错提示",
                         MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
             }

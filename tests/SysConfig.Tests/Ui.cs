@@ -6,6 +6,7 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -16,13 +17,15 @@ namespace SysConfig.Tests
 {
     /// <summary>
     /// Answers, in order, the modal windows that open while it lives, and records the text of each
-    /// message box. A window with no answer left is closed.
+    /// message box. A window with no answer left is closed. A window is answered on the tick after it
+    /// shows, once it has loaded, and again each time it shows (a file dialog reuses its window).
     /// </summary>
     sealed class Modals : IDisposable
     {
         public readonly List<string> Messages = new List<string>();
         private readonly Queue<Action<Form>> answers;
-        private readonly HashSet<Form> seen = new HashSet<Form>();
+        private readonly HashSet<Form> shown = new HashSet<Form>();
+        private readonly HashSet<Form> answered = new HashSet<Form>();
         private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
 
         public Modals(params Action<Form>[] answers)
@@ -32,7 +35,16 @@ namespace SysConfig.Tests
             {
                 foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                 {
-                    if (!form.Modal || !form.Visible || !seen.Add(form)) continue;
+                    if (!form.Modal || !form.Visible || answered.Contains(form) || shown.Add(form)) continue;
+                    answered.Add(form);
+                    FormClosedEventHandler closed = null;
+                    closed = (sender, args) =>
+                    {
+                        shown.Remove(form);
+                        answered.Remove(form);
+                        form.FormClosed -= closed;
+                    };
+                    form.FormClosed += closed;
                     FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                     if (text != null) Messages.Add((string)text.GetValue(form));
                     if (this.answers.Count > 0) this.answers.Dequeue()(form);
@@ -47,14 +59,18 @@ namespace SysConfig.Tests
             return form => form.DialogResult = result;
         }
 
-        /// <summary>Answers a file dialog as a user would: types the file's path and clicks 打开.</summary>
+        /// <summary>
+        /// Answers a file dialog with the file chosen, as its 打开 button does, but without that
+        /// button's wait for Mono's thumbnail thread, which can deadlock while the folder loads.
+        /// </summary>
         public static Action<Form> Open(string path)
         {
             return form =>
             {
-                object dialog = Ui.Field<object>(form, "owner");
-                Ui.Field<ComboBox>(dialog, "fileNameComboBox").Text = path;
-                Ui.Click(dialog, "openSaveButton");
+                FileDialog dialog = Ui.Field<FileDialog>(form, "owner");
+                dialog.FileName = path;
+                typeof(FileDialog).GetField("disable_form_closed_event", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(dialog, true);
+                form.DialogResult = DialogResult.OK;
             };
         }
 
@@ -92,6 +108,17 @@ namespace SysConfig.Tests
                     graphics.Clear(Color.FromArgb(255, Color.FromArgb(Guid.NewGuid().GetHashCode())));
                 bitmap.Save(path, ImageFormat.Jpeg);
             }
+            return path;
+        }
+
+        /// <summary>A picture of a card: its text goes, as UTF-8 lines, into a JPEG comment segment.</summary>
+        public static string Card(params string[] lines)
+        {
+            string path = Picture();
+            byte[] jpeg = File.ReadAllBytes(path);
+            byte[] text = Encoding.UTF8.GetBytes(string.Join("\n", lines));
+            byte[] segment = new byte[] { 0xFF, 0xFE, (byte)((text.Length + 2) >> 8), (byte)(text.Length + 2) }.Concat(text).ToArray();
+            File.WriteAllBytes(path, jpeg.Take(2).Concat(segment).Concat(jpeg.Skip(2)).ToArray());
             return path;
         }
 
