@@ -37,8 +37,11 @@ namespace BLL.WebService.SysConfig
     /// </summary>
     public abstract class TypedTable<TRow> : DataTable where TRow : DataRow
     {
-        protected TypedTable(string tableName, params DataColumn[] columns)
+        private readonly Func<DataRowBuilder, TRow> newRow;
+
+        protected TypedTable(string tableName, Func<DataRowBuilder, TRow> newRow, params DataColumn[] columns)
         {
+            this.newRow = newRow;
             TableName = tableName;
             Columns.AddRange(columns);
             PrimaryKey = new[] { columns[0] };
@@ -69,23 +72,24 @@ namespace BLL.WebService.SysConfig
         {
             return typeof(TRow);
         }
+
+        /// <summary>A new table of the same type, so that copies and changes stay typed.</summary>
+        protected override DataTable CreateInstance()
+        {
+            return (DataTable)Activator.CreateInstance(GetType());
+        }
+
+        protected override DataRow NewRowFromBuilder(DataRowBuilder builder)
+        {
+            return newRow(builder);
+        }
     }
 
     public class 案由DataTable : TypedTable<案由Row>
     {
         public 案由DataTable()
-            : base("案由", new DataColumn("案由ID", typeof(int)), new DataColumn("案由", typeof(string)))
+            : base("案由", builder => new 案由Row(builder), new DataColumn("案由ID", typeof(int)), new DataColumn("案由", typeof(string)))
         {
-        }
-
-        protected override DataTable CreateInstance()
-        {
-            return new 案由DataTable();
-        }
-
-        protected override DataRow NewRowFromBuilder(DataRowBuilder builder)
-        {
-            return new 案由Row(builder);
         }
     }
 
@@ -111,7 +115,7 @@ namespace BLL.WebService.SysConfig
     public class 违章事实DataTable : TypedTable<违章事实Row>
     {
         public 违章事实DataTable()
-            : base("违章事实", new DataColumn("违章事实ID", typeof(int)), new DataColumn("案由ID", typeof(int)),
+            : base("违章事实", builder => new 违章事实Row(builder), new DataColumn("违章事实ID", typeof(int)), new DataColumn("案由ID", typeof(int)),
                   new DataColumn("序号", typeof(int)), new DataColumn("违章事实", typeof(string)))
         {
         }
@@ -129,16 +133,6 @@ namespace BLL.WebService.SysConfig
         public 违章事实Row FindBy违章事实ID(int 违章事实ID)
         {
             return (违章事实Row)Rows.Find(违章事实ID);
-        }
-
-        protected override DataTable CreateInstance()
-        {
-            return new 违章事实DataTable();
-        }
-
-        protected override DataRow NewRowFromBuilder(DataRowBuilder builder)
-        {
-            return new 违章事实Row(builder);
         }
     }
 
@@ -176,7 +170,7 @@ namespace BLL.WebService.SysConfig
     public class 附件DataTable : TypedTable<附件Row>
     {
         public 附件DataTable()
-            : base("附件", new DataColumn("附件ID", typeof(int)), new DataColumn("主体种类", typeof(string)),
+            : base("附件", builder => new 附件Row(builder), new DataColumn("附件ID", typeof(int)), new DataColumn("主体种类", typeof(string)),
                   new DataColumn("主体对象ID", typeof(int)), new DataColumn("附件说明", typeof(string)),
                   new DataColumn("附件类型", typeof(string)), new DataColumn("存储路径", typeof(string)))
         {
@@ -190,16 +184,6 @@ namespace BLL.WebService.SysConfig
         public void Add附件Row(附件Row row)
         {
             Rows.Add(row);
-        }
-
-        protected override DataTable CreateInstance()
-        {
-            return new 附件DataTable();
-        }
-
-        protected override DataRow NewRowFromBuilder(DataRowBuilder builder)
-        {
-            return new 附件Row(builder);
         }
     }
 
@@ -250,19 +234,9 @@ namespace BLL.WebService.SysConfig
     public class 执法机关DataTable : TypedTable<执法机关Row>
     {
         public 执法机关DataTable()
-            : base("执法机关", new DataColumn("执法机关ID", typeof(int)), new DataColumn("APIKEY", typeof(string)),
+            : base("执法机关", builder => new 执法机关Row(builder), new DataColumn("执法机关ID", typeof(int)), new DataColumn("APIKEY", typeof(string)),
                   new DataColumn("SECRETKEY", typeof(string)), new DataColumn("OCR有效期", typeof(DateTime)))
         {
-        }
-
-        protected override DataTable CreateInstance()
-        {
-            return new 执法机关DataTable();
-        }
-
-        protected override DataRow NewRowFromBuilder(DataRowBuilder builder)
-        {
-            return new 执法机关Row(builder);
         }
     }
 
