@@ -17,14 +17,13 @@ namespace SysConfig.Tests
 {
     /// <summary>
     /// Answers, in order, the modal windows that open while it lives, and records the text of each
-    /// message box. A window with no answer left is closed. A window is answered on the tick after it
-    /// shows, once it has loaded, and again each time it shows (a file dialog reuses its window).
+    /// message box. A window with no answer left is closed. A window shown again is answered again
+    /// (a file dialog reuses its window).
     /// </summary>
     sealed class Modals : IDisposable
     {
         public readonly List<string> Messages = new List<string>();
         private readonly Queue<Action<Form>> answers;
-        private readonly HashSet<Form> shown = new HashSet<Form>();
         private readonly HashSet<Form> answered = new HashSet<Form>();
         private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
 
@@ -35,12 +34,10 @@ namespace SysConfig.Tests
             {
                 foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                 {
-                    if (!form.Modal || !form.Visible || answered.Contains(form) || shown.Add(form)) continue;
-                    answered.Add(form);
+                    if (!form.Modal || !form.Visible || !answered.Add(form)) continue;
                     FormClosedEventHandler closed = null;
                     closed = (sender, args) =>
                     {
-                        shown.Remove(form);
                         answered.Remove(form);
                         form.FormClosed -= closed;
                     };
@@ -82,7 +79,7 @@ namespace SysConfig.Tests
 
     static class Ui
     {
-        /// <summary>Read once: Mono's configuration stops answering once the screens have run.</summary>
+        /// <summary>Read once, at first use: under Mono, once System.Web is loaded this file is no longer read.</summary>
         public static readonly string StdServiceUrl = ConfigurationManager.AppSettings["StdServiceUrl"];
 
         /// <summary>A private field of a form or control, such as one of its child controls.</summary>
