@@ -28,10 +28,10 @@ namespace SysConfigApp
         /// </summary>
         private void OpenCamera()
         {
-            int camID = 0, f = 0, r = 0;
-            while (camID < axCam_Ocx1.GetDevCount() && axCam_Ocx1.GetDevFriendName(camID) != "USB Camera\n") camID++;
-            if (camID == axCam_Ocx1.GetDevCount()) throw new Exception("本机未连接专用速拍仪");
-            for (int i = 0; i < axCam_Ocx1.GetFormatCount(camID); i++) f += axCam_Ocx1.GetFormatNumber(i);
+            int camID = 0, f = 0, r = 0, devCount = axCam_Ocx1.GetDevCount();
+            while (camID < devCount && axCam_Ocx1.GetDevFriendName(camID) != "USB Camera\n") camID++;
+            if (camID == devCount) throw new Exception("本机未连接专用速拍仪");
+            for (int i = 0, formatCount = axCam_Ocx1.GetFormatCount(camID); i < formatCount; i++) f += axCam_Ocx1.GetFormatNumber(i);
             int openFormat = f == 1 || f == 3 ? 1 : 0, supportFormat = f == 2 ? 2 : openFormat;
             int count = axCam_Ocx1.GetResolutionCount(camID, supportFormat);
             while (r < count && axCam_Ocx1.GetResolution(r) != "1024*768") r++;
