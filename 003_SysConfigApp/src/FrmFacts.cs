@@ -41,9 +41,10 @@ namespace SysConfigApp
             // The new ID is taken from the service's counter for this table.
             dr.违章事实ID = SysConfigInfo._BnsSysConfig.GetCounter(SysConfigInfo._sysdb.违章事实.TableName);
             dr.案由ID = this.dr案由.案由ID;
-            // DefaultView is filtered to this category, so with 3 facts shown the new row gets 4,
-            // placing it last.
-            dr.序号 = SysConfigInfo._sysdb.违章事实.DefaultView.Count + 1;
+            // DefaultView is filtered to this category and sorted by 序号, so the new row gets one
+            // past the last row's 序号, placing it last even after a deletion left a gap.
+            DataView view = SysConfigInfo._sysdb.违章事实.DefaultView;
+            dr.序号 = view.Count == 0 ? 1 : ((违章事实Row) view[view.Count - 1].Row).序号 + 1;
             dr.违章事实 = "";
             SysConfigInfo._sysdb.违章事实.Add违章事实Row(dr);
             new FrmEditFact { dr = dr }.ShowDialog();
@@ -97,8 +98,15 @@ namespace SysConfigApp
                     DataTable changes = SysConfigInfo._sysdb.违章事实.GetChanges();
                     if (changes != null)
                     {
-                        SysConfigInfo._BnsSysConfig.SaveFacts(changes as 违章事实DataTable);
-                        SysConfigInfo._sysdb.违章事实.AcceptChanges();
+                        string str = SysConfigInfo._BnsSysConfig.SaveFacts(changes as 违章事实DataTable);
+                        if (str != "OK")
+                        {
+                            MessageBox.Show("下移失败！错误原因：" + str, "出错提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        }
+                        else
+                        {
+                            SysConfigInfo._sysdb.违章事实.AcceptChanges();
+                        }
                     }
                 }
             }
@@ -139,8 +147,15 @@ namespace SysConfigApp
                     DataTable changes = SysConfigInfo._sysdb.违章事实.GetChanges();
                     if (changes != null)
                     {
-                        SysConfigInfo._BnsSysConfig.SaveFacts(changes as 违章事实DataTable);
-                        SysConfigInfo._sysdb.违章事实.AcceptChanges();
+                        string str = SysConfigInfo._BnsSysConfig.SaveFacts(changes as 违章事实DataTable);
+                        if (str != "OK")
+                        {
+                            MessageBox.Show("上移失败！错误原因：" + str, "出错提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        }
+                        else
+                        {
+                            SysConfigInfo._sysdb.违章事实.AcceptChanges();
+                        }
                     }
                 }
             }

@@ -57,11 +57,13 @@ namespace SysConfigApp
         {
             try
             {
-                FrmTakePhoto frm = new FrmTakePhoto();
-                if (frm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                using (FrmTakePhoto frm = new FrmTakePhoto())
                 {
-                    picPhoto.ImageLocation = frm.ImgPath;
-                    Recognize();
+                    if (frm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                    {
+                        picPhoto.ImageLocation = frm.ImgPath;
+                        Recognize();
+                    }
                 }
             }
             catch

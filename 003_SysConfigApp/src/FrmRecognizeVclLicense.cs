@@ -360,13 +360,15 @@ namespace SysConfigApp
             // in the camera form.
             try
             {
-                FrmTakePhoto f = new FrmTakePhoto();
-                if (f.ShowDialog() == DialogResult.OK)
+                using (FrmTakePhoto f = new FrmTakePhoto())
                 {
-                    // Recognize reads the image path from picPhoto, so the path must be set before
-                    // the call.
-                    picPhoto.ImageLocation = f.ImgPath;
-                    Recognize();
+                    if (f.ShowDialog() == DialogResult.OK)
+                    {
+                        // Recognize reads the image path from picPhoto, so the path must be set
+                        // before the call.
+                        picPhoto.ImageLocation = f.ImgPath;
+                        Recognize();
+                    }
                 }
             }
             catch

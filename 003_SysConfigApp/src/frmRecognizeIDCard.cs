@@ -40,11 +40,13 @@ namespace SysConfigApp
             // Recognize handles its own errors, so this catch covers only the camera dialog.
             try
             {
-                FrmTakePhoto frm = new FrmTakePhoto();
-                if (frm.ShowDialog() == DialogResult.OK)
+                using (FrmTakePhoto frm = new FrmTakePhoto())
                 {
-                    picPhoto.ImageLocation = frm.ImgPath;
-                    Recognize();
+                    if (frm.ShowDialog() == DialogResult.OK)
+                    {
+                        picPhoto.ImageLocation = frm.ImgPath;
+                        Recognize();
+                    }
                 }
             }
             catch

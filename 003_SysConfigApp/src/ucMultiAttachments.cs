@@ -53,6 +53,13 @@ namespace SysConfigApp
         void myWebClient_UploadFileCompleted(object sender, System.Net.UploadFileCompletedEventArgs e)
         {
             frmWaiting.Hide();
+            // Only a stored file is saved; after a failure the row goes back to what was saved.
+            if (e.Error != null)
+            {
+                ((SysConfig.附件Row)e.UserState).RejectChanges();
+                MessageBox.Show("附件上传失败！" + e.Error.Message, "出错提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            else SaveData(0);
         }
 
         public void ShowData(int ObjectID)
@@ -117,6 +124,12 @@ namespace SysConfigApp
             // Indices 2 and 3 are the 直接上传 and 拍照上传 button columns, in the order the designer adds
             // them, so reordering the columns breaks this check.
             if (e.ColumnIndex != 2 && e.ColumnIndex != 3) return;
+            // The web client takes one upload at a time.
+            if (myWebClient.IsBusy)
+            {
+                MessageBox.Show("请等待当前附件上传完成！", "出错提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
 
             string strFileFullName = "";
             switch (e.ColumnIndex)
@@ -132,9 +145,11 @@ namespace SysConfigApp
                     // Any exception from opening the photo form is reported as a missing camera.
                     try
                     {
-                        FrmTakePhoto frmPhoto = new FrmTakePhoto();
-                        if (frmPhoto.ShowDialog() != DialogResult.OK) return;
-                        strFileFullName = frmPhoto.ImgPath;
+                        using (FrmTakePhoto frmPhoto = new FrmTakePhoto())
+                        {
+                            if (frmPhoto.ShowDialog() != DialogResult.OK) return;
+                            strFileFullName = frmPhoto.ImgPath;
+                        }
                     }
                     catch
                     {
@@ -169,10 +184,9 @@ namespace SysConfigApp
                 Uri URL = new Uri(SysConfigInfo._BnsSysConfig.Url.Replace("/StdService.asmx",
                                                                                                "/AcceptPhotos.aspx?TYPE=附件&ID=" + curRow.附件ID +
                                                                                                "&EXTENSION=" + curRow.附件类型));
-                // This returns at once, and the wait form hides on completion whether or not the
-                // upload failed. The next SaveData runs before the upload finishes.
-                myWebClient.UploadFileAsync(URL, "POST", strFileFullName);
-                SaveData(0);
+                // This returns at once; on completion the wait form hides and the row is saved, or
+                // reverted when the upload failed.
+                myWebClient.UploadFileAsync(URL, "POST", strFileFullName, curRow);
             }
         }
 

@@ -170,9 +170,10 @@ namespace SysConfigApp
         /// </summary>
         public new void Dispose()
         {
-            // This hides the base Dispose rather than overriding it. The camera closes only when
-            // this is called through a ucRecognizeCerts reference. Dispose(bool) never closes it.
+            // This hides the base Dispose rather than overriding it. Dispose(bool), the path a
+            // parent form takes, closes the camera too, unless this has closed it already.
             if (CamIsReady) axCam_Ocx1.CAM_Close();
+            CamIsReady = false;
             axCam_Ocx1.Dispose();
         }
 
@@ -277,6 +278,7 @@ namespace SysConfigApp
         /// </summary>
         protected override void Dispose(bool disposing)
         {
+            if (disposing && CamIsReady) axCam_Ocx1.CAM_Close();
             if (disposing && (components != null))
             {
                 components.Dispose();

@@ -151,30 +151,32 @@ namespace SysConfigApp
         {
             try
             {
-                FrmTakePhoto frm = new FrmTakePhoto();
-                if (frm.ShowDialog() == DialogResult.OK)
+                using (FrmTakePhoto frm = new FrmTakePhoto())
                 {
-                    string res = BLL.SysConfigInfo.UploadAttachmentFile(dt附件[0].附件ID, frm.ImgPath,
-                    Path.GetExtension(frm.ImgPath).Replace(".", ""));
-
-                    if (res != "OK")
+                    if (frm.ShowDialog() == DialogResult.OK)
                     {
-                        MessageBox.Show(enumObjectType.ToString() + "照片上传失败！" + res, "出错提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        return;
-                    }
+                        string res = BLL.SysConfigInfo.UploadAttachmentFile(dt附件[0].附件ID, frm.ImgPath,
+                        Path.GetExtension(frm.ImgPath).Replace(".", ""));
 
-                    dt附件[0].附件说明 = Path.GetFileNameWithoutExtension(frm.ImgPath);
-                    dt附件[0].附件类型 = Path.GetExtension(frm.ImgPath).Replace(".", "");
-                    res = BLL.SysConfigInfo._BnsSysConfig.SaveAttachments((BLL.WebService.SysConfig.附件DataTable)dt附件.GetChanges());
+                        if (res != "OK")
+                        {
+                            MessageBox.Show(enumObjectType.ToString() + "照片上传失败！" + res, "出错提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            return;
+                        }
 
-                    if (res != "OK")
-                    {
-                        MessageBox.Show("保存失败！错误信息为：【" + res + "】", "出错提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    }
-                    else
-                    {
-                        dt附件.AcceptChanges();
-                        picPhoto.ImageLocation = frm.ImgPath;
+                        dt附件[0].附件说明 = Path.GetFileNameWithoutExtension(frm.ImgPath);
+                        dt附件[0].附件类型 = Path.GetExtension(frm.ImgPath).Replace(".", "");
+                        res = BLL.SysConfigInfo._BnsSysConfig.SaveAttachments((BLL.WebService.SysConfig.附件DataTable)dt附件.GetChanges());
+
+                        if (res != "OK")
+                        {
+                            MessageBox.Show("保存失败！错误信息为：【" + res + "】", "出错提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        }
+                        else
+                        {
+                            dt附件.AcceptChanges();
+                            picPhoto.ImageLocation = frm.ImgPath;
+                        }
                     }
                 }
             }

@@ -88,14 +88,25 @@ namespace StdServiceStub
             return new Uri(Context.Request.Url, AcceptPhotos.Folder + 附件ID + "." + 附件类型).ToString();
         }
 
-        /// <summary>Applies the added, changed and deleted rows; answers "OK" or the failure's message.</summary>
+        /// <summary>
+        /// Applies the added, changed and deleted rows; answers "OK" or the failure's message. As in a
+        /// database, a changed or deleted row that is no longer there fails the whole save.
+        /// </summary>
         private static string Save(DataTable target, DataTable changes)
         {
             lock (sync)
             {
                 try
                 {
-                    if (changes != null) target.Merge(changes);
+                    if (changes != null)
+                    {
+                        foreach (DataRow row in changes.Rows)
+                        {
+                            if (row.RowState != DataRowState.Added && target.Rows.Find(row[0, DataRowVersion.Original]) == null)
+                                throw new DBConcurrencyException("Concurrency violation: row " + row[0, DataRowVersion.Original] + " is no longer there.");
+                        }
+                        target.Merge(changes);
+                    }
                     target.AcceptChanges();
                     return "OK";
                 }

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Sockets;
 using System.Windows.Forms;
 using BLL;
 using BLL.WebService;
@@ -28,6 +29,19 @@ namespace SysConfig.Tests
         {
             Environment.SetEnvironmentVariable("CAM_OCX_IMAGE", null);
             SysConfigInfo._BnsSysConfig.Url = Ui.StdServiceUrl;
+            UploadPage.Redirect.Target = null;
+        }
+
+        /// <summary>While Target is set, requests to the upload page go there instead.</summary>
+        sealed class UploadPage : IWebRequestCreate
+        {
+            public static readonly UploadPage Redirect = new UploadPage();
+            public Uri Target;
+
+            public WebRequest Create(Uri uri)
+            {
+                return WebRequest.CreateHttp(Target ?? uri);
+            }
         }
 
         static byte[] Served(附件Row row)
@@ -73,6 +87,32 @@ namespace SysConfig.Tests
             Assert.Equal(File.ReadAllBytes(photo), Served(saved[1]));
             using (Form form = Ui.Shown(Program.MultiForm(owner)))
                 Assert.Equal(2, Ui.Field<DataGridView>(form.Controls[0], "dgvList").Rows.Count);
+        }
+
+        [Fact]
+        public void AnUploadInProgressHoldsBackTheNextAndAFailedOneIsReportedAndNotSaved()
+        {
+            TcpListener silent = new TcpListener(IPAddress.Loopback, 0);
+            silent.Start();
+            WebRequest.RegisterPrefix(Ui.StdServiceUrl.Replace("StdService.asmx", "AcceptPhotos.aspx"), UploadPage.Redirect);
+            UploadPage.Redirect.Target = new Uri("http://" + silent.LocalEndpoint + "/");
+            using (Form form = Ui.Shown(Program.MultiForm(owner)))
+            {
+                ucMultiAttachments attachments = (ucMultiAttachments)form.Controls[0];
+                Ui.Click(attachments, "btn新增附件");
+                Ui.Click(attachments, "btn新增附件");
+                using (Modals modals = new Modals(Modals.Open(Ui.Picture())))
+                {
+                    CellClick(attachments, 2, 0);
+                    CellClick(attachments, 3, 1);
+                    silent.Stop();
+                    WaitForUpload(attachments);
+                    Assert.Equal(new[] { "请等待当前附件上传完成！", "附件上传失败！" }, modals.Messages.Select(m => m.Split('！')[0] + "！"));
+                }
+                Assert.Equal("", Ui.Field<DataGridView>(attachments, "dgvList").Rows[0].Cells["附件类型"].Value);
+                form.Close();
+            }
+            Assert.Equal(new[] { "", "" }, SysConfigInfo._BnsSysConfig.GetAttachments(主体种类.案件, owner).Rows.Cast<附件Row>().Select(r => r.附件类型));
         }
 
         [Fact]

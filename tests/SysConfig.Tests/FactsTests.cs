@@ -103,7 +103,7 @@ namespace SysConfig.Tests
         }
 
         [Fact]
-        public void AddNumbersTheRowLastWithANewIDAndCancelLeavesNoRow()
+        public void AddNumbersTheRowLastEvenAfterADeletionWithANewIDAndCancelLeavesNoRow()
         {
             Program.Connect(Ui.StdServiceUrl);
             int lastID = SysConfigInfo._sysdb.违章事实.Rows.Cast<违章事实Row>().Max(r => r.违章事实ID);
@@ -122,10 +122,55 @@ namespace SysConfig.Tests
                     Click(form, "btnAdd");
                 违章事实Row added = SysConfigInfo._sysdb.违章事实.Rows.Cast<违章事实Row>().Single(r => r.违章事实ID > lastID);
                 Assert.Equal(new[] { 3, count + 1 }, new[] { added.案由ID, added.序号 });
-                Assert.Equal((count + 1) + " 新增的事实", OnServer(3).Last());
+                using (new Modals(Edit("下一条事实"), Modals.Answer(DialogResult.Yes), Edit("删除后新增的事实")))
+                {
+                    Click(form, "btnAdd");
+                    Select(form, count);
+                    Click(form, "btnDelete");
+                    Click(form, "btnAdd");
+                }
+                Assert.Equal(new[] { (count + 2) + " 下一条事实", (count + 3) + " 删除后新增的事实" }, Listed(form).Skip(count));
+                Assert.Equal(Listed(form), OnServer(3));
+                using (new Modals(Modals.Answer(DialogResult.Yes), Modals.Answer(DialogResult.Yes)))
+                {
+                    Select(form, count);
+                    Click(form, "btnDelete");
+                    Select(form, count);
+                    Click(form, "btnDelete");
+                }
+            }
+        }
+
+        [Fact]
+        public void AMoveTheServiceRefusesIsReported()
+        {
+            Program.Connect(Ui.StdServiceUrl);
+            using (FrmFacts form = Open(1))
+            {
+                string[] before = Listed(form);
+                int count = before.Length;
+                using (new Modals(Edit("留下的事实"), Edit("别人删除的事实")))
+                {
+                    Click(form, "btnAdd");
+                    Click(form, "btnAdd");
+                }
+                // Another user deletes the second new fact on the server.
+                SysDB theirs = SysConfigInfo._BnsSysConfig.GetSysDB();
+                theirs.违章事实.FindBy违章事实ID((int)Ui.Field<DataGridView>(form, "dgv违章事实").Rows[count + 1].Cells["违章事实ID"].Value).Delete();
+                Assert.Equal("OK", SysConfigInfo._BnsSysConfig.SaveFacts((违章事实DataTable)theirs.违章事实.GetChanges()));
+                using (Modals modals = new Modals())
+                {
+                    Select(form, count);
+                    Click(form, "btnDown");
+                    Select(form, count + 1);
+                    Click(form, "btnUp");
+                    Assert.Equal(new[] { "下移失败！", "上移失败！" }, modals.Messages.Select(m => m.Substring(0, 5)));
+                }
+                Program.Connect(Ui.StdServiceUrl);
                 Select(form, count);
                 using (new Modals(Modals.Answer(DialogResult.Yes)))
                     Click(form, "btnDelete");
+                Assert.Equal(before, OnServer(1));
             }
         }
 

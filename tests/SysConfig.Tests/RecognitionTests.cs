@@ -164,6 +164,20 @@ namespace SysConfig.Tests
         }
 
         [Fact]
+        public void ThePanelsCameraClosesWhenItsFormDisposesIt()
+        {
+            Environment.SetEnvironmentVariable("CAM_OCX_IMAGE", Ui.Card(IDCard));
+            ucRecognizeCerts panel = new ucRecognizeCerts();
+            AxCam_OcxLib.AxCam_Ocx camera = Ui.Field<AxCam_OcxLib.AxCam_Ocx>(panel, "axCam_Ocx1");
+            using (Ui.Shown(new Form { Controls = { panel } }))
+            {
+                panel.InitControls();
+                Assert.Equal(0, camera.CaptureImage(Ui.Picture()));
+            }
+            Assert.Equal(-1, camera.CaptureImage(Ui.Picture()));
+        }
+
+        [Fact]
         public void PanelRefusesWithoutTheServiceAndWithoutAnOpenCamera()
         {
             Environment.SetEnvironmentVariable("CAM_OCX_IMAGE", Ui.Card(IDCard));
