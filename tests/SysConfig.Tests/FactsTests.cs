@@ -164,7 +164,7 @@ namespace SysConfig.Tests
                     Click(form, "btnDown");
                     Select(form, count + 1);
                     Click(form, "btnUp");
-                    Assert.Equal(new[] { "下移失败！", "上移失败！" }, modals.Messages.Select(m => m.Substring(0, 5)));
+                    Assert.Equal(new[] { "下移失败！", "上移失败！" }, modals.Messages.Select(m => m.Split('！')[0] + "！"));
                 }
                 Program.Connect(Ui.StdServiceUrl);
                 Select(form, count);
