@@ -41,56 +41,49 @@ namespace AxPPAXSignToolLib {
             }
             // The control's integer result is returned unchanged; no status code is checked or
             // converted here.
-            int retVal = this.ocx.SetCanvasSize(ulCanvasWidth, ulCanvasHeight);
-            return retVal;
+            return this.ocx.SetCanvasSize(ulCanvasWidth, ulCanvasHeight);
         }
         
         public virtual int SetPenColor(uint ulR, uint ulG, uint ulB) {
             if ((this.ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("SetPenColor", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int retVal = this.ocx.SetPenColor(ulR, ulG, ulB);
-            return retVal;
+            return this.ocx.SetPenColor(ulR, ulG, ulB);
         }
         
         public virtual int SetPenWidth(uint ulWidth) {
             if ((this.ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("SetPenWidth", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int retVal = this.ocx.SetPenWidth(ulWidth);
-            return retVal;
+            return this.ocx.SetPenWidth(ulWidth);
         }
         
         public virtual int SetPenID(uint ulPenID) {
             if ((this.ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("SetPenID", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int retVal = this.ocx.SetPenID(ulPenID);
-            return retVal;
+            return this.ocx.SetPenID(ulPenID);
         }
         
         public virtual int SaveToFile() {
             if ((this.ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("SaveToFile", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int retVal = this.ocx.SaveToFile();
-            return retVal;
+            return this.ocx.SaveToFile();
         }
         
         public virtual int Clear() {
             if ((this.ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("Clear", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int retVal = this.ocx.Clear();
-            return retVal;
+            return this.ocx.Clear();
         }
         
         public virtual string InkBase64Encode(uint ulFormat) {
             if ((this.ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("InkBase64Encode", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            string retVal = this.ocx.InkBase64Encode(ulFormat);
-            return retVal;
+            return this.ocx.InkBase64Encode(ulFormat);
         }
         
         /// <summary>
@@ -107,24 +100,21 @@ namespace AxPPAXSignToolLib {
             if ((this.ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetInkPointData", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int retVal = this.ocx.GetInkPointData(lIndex, lGetInkDataType);
-            return retVal;
+            return this.ocx.GetInkPointData(lIndex, lGetInkDataType);
         }
         
         public virtual int GetInkPointSize() {
             if ((this.ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetInkPointSize", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int retVal = this.ocx.GetInkPointSize();
-            return retVal;
+            return this.ocx.GetInkPointSize();
         }
         
         public virtual bool GetProtectValidStatus() {
             if ((this.ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetProtectValidStatus", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool retVal = this.ocx.GetProtectValidStatus();
-            return retVal;
+            return this.ocx.GetProtectValidStatus();
         }
         
         /// <summary>
@@ -135,16 +125,14 @@ namespace AxPPAXSignToolLib {
             if ((this.ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("SetSaveImgClip", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int retVal = this.ocx.SetSaveImgClip(bClipBlank, ulClipBlankMargin);
-            return retVal;
+            return this.ocx.SetSaveImgClip(bClipBlank, ulClipBlankMargin);
         }
         
         public virtual string GetInkPointTime(int lIndex) {
             if ((this.ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetInkPointTime", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            string retVal = this.ocx.GetInkPointTime(lIndex);
-            return retVal;
+            return this.ocx.GetInkPointTime(lIndex);
         }
         
         public virtual void FreeInkPointTime(string bstrMem) {

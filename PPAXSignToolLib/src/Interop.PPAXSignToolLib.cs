@@ -24,12 +24,10 @@ namespace PPAXSignToolLib
         private void Init()
         {
             // get the connection point from the connection point container
-            System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp = null; 
-            Guid temp = new Guid(new byte[] { 0xd8, 0x3, 0x1e, 0x88, 0x3a, 0x93, 0x91, 0x47, 0xaf, 0x47, 0x8c, 0x92, 0x83, 0x2f, 0xdf, 0xb7 });
+            Guid eventsInterfaceId = typeof(_DPPAXSignToolEvents).GUID;
             // Through COM interop, a failed lookup comes back as a COMException rather than a null
             // connection point.
-            m_ConnectionPointContainer.FindConnectionPoint(ref temp, out tmp);
-            m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)tmp;
+            m_ConnectionPointContainer.FindConnectionPoint(ref eventsInterfaceId, out m_ConnectionPoint);
 
            // Sink helpers are added to and removed from this list, so it starts empty.
            m_aEventSinkHelpers = new ArrayList();
