@@ -84,16 +84,15 @@ namespace SysConfigApp
             {
                 DataGridViewRow row = this.dgv违章事实.SelectedRows[0];
                 违章事实Row dr = (违章事实Row) ((DataRowView) row.DataBoundItem).Row;
-                int num = dr.序号;
+                int 原序号 = dr.序号;
                 // The last row has no neighbour below, so nothing changes.
                 if (row.Index != (this.dgv违章事实.Rows.Count - 1))
                 {
-                    DataGridViewRow row2 = this.dgv违章事实.Rows[row.Index + 1];
-                    违章事实Row row3 = (违章事实Row) ((DataRowView) row2.DataBoundItem).Row;
-                    int num2 = row3.序号;
+                    DataGridViewRow rowBelow = this.dgv违章事实.Rows[row.Index + 1];
+                    违章事实Row drBelow = (违章事实Row) ((DataRowView) rowBelow.DataBoundItem).Row;
                     // Swap order numbers with the grid neighbour, e.g. 2 and 3 become 3 and 2.
-                    dr.序号 = num2;
-                    row3.序号 = num;
+                    dr.序号 = drBelow.序号;
+                    drBelow.序号 = 原序号;
                     // GetChanges returns null when no row in the table has changed.
                     DataTable changes = SysConfigInfo._sysdb.违章事实.GetChanges();
                     if (changes != null)
@@ -135,15 +134,14 @@ namespace SysConfigApp
             {
                 DataGridViewRow row = this.dgv违章事实.SelectedRows[0];
                 违章事实Row dr = (违章事实Row) ((DataRowView) row.DataBoundItem).Row;
-                int num = dr.序号;
+                int 原序号 = dr.序号;
                 // The first row has nothing above it, so nothing changes.
                 if (row.Index != 0)
                 {
-                    DataGridViewRow row2 = this.dgv违章事实.Rows[row.Index - 1];
-                    违章事实Row row3 = (违章事实Row) ((DataRowView) row2.DataBoundItem).Row;
-                    int num2 = row3.序号;
-                    dr.序号 = num2;
-                    row3.序号 = num;
+                    DataGridViewRow rowAbove = this.dgv违章事实.Rows[row.Index - 1];
+                    违章事实Row drAbove = (违章事实Row) ((DataRowView) rowAbove.DataBoundItem).Row;
+                    dr.序号 = drAbove.序号;
+                    drAbove.序号 = 原序号;
                     DataTable changes = SysConfigInfo._sysdb.违章事实.GetChanges();
                     if (changes != null)
                     {
