@@ -162,9 +162,9 @@ namespace SysConfigApp
             }
 
             //控件文件大小判断
-            FileInfo FileName = new FileInfo(strFileFullName);
+            FileInfo oFile = new FileInfo(strFileFullName);
             // The limit is in bytes, so a 100,000,001-byte file is rejected.
-            if (FileName.Length > 100000000)
+            if (oFile.Length > 100000000)
             {
                 MessageBox.Show("请上传小于100M的文件！", "出错提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
