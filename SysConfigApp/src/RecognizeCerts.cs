@@ -122,36 +122,36 @@ namespace SysConfigApp
                 {
                     throw new Exception("识别结果数量有误，请重试！" + oResult.GetValue("words_result_num").ToString());
                 }
-                var oDrVlcs = new CertOfDrvLicense();
-                oDrVlcs.姓名 = oResult["words_result"]["姓名"]["words"].ToString();
-                oDrVlcs.性别 = oResult["words_result"]["性别"]["words"].ToString();
+                var oDrvLicense = new CertOfDrvLicense();
+                oDrvLicense.姓名 = oResult["words_result"]["姓名"]["words"].ToString();
+                oDrvLicense.性别 = oResult["words_result"]["性别"]["words"].ToString();
                 string strDate = oResult["words_result"]["出生日期"]["words"].ToString();
-                oDrVlcs.出生日期 = Convert.ToDateTime(strDate.Substring(0, 4) + "-" + strDate.Substring(4, 2) + "-" + strDate.Substring(6, 2));
-                oDrVlcs.住址 = oResult["words_result"]["住址"]["words"].ToString();
-                oDrVlcs.证号 = oResult["words_result"]["证号"]["words"].ToString();
-                oDrVlcs.国籍 = oResult["words_result"]["国籍"]["words"].ToString();
-                oDrVlcs.准驾车型 = oResult["words_result"]["准驾车型"]["words"].ToString();
+                oDrvLicense.出生日期 = Convert.ToDateTime(strDate.Substring(0, 4) + "-" + strDate.Substring(4, 2) + "-" + strDate.Substring(6, 2));
+                oDrvLicense.住址 = oResult["words_result"]["住址"]["words"].ToString();
+                oDrvLicense.证号 = oResult["words_result"]["证号"]["words"].ToString();
+                oDrvLicense.国籍 = oResult["words_result"]["国籍"]["words"].ToString();
+                oDrvLicense.准驾车型 = oResult["words_result"]["准驾车型"]["words"].ToString();
                 strDate = oResult["words_result"]["初次领证日期"]["words"].ToString();
-                oDrVlcs.初次领证日期 = Convert.ToDateTime(strDate.Substring(0, 4) + "-" + strDate.Substring(4, 2) + "-" + strDate.Substring(6, 2));
+                oDrvLicense.初次领证日期 = Convert.ToDateTime(strDate.Substring(0, 4) + "-" + strDate.Substring(4, 2) + "-" + strDate.Substring(6, 2));
                 // The presence of 有效起始日期 decides the layout. When it is absent the result is read
                 // as 新版, which must have both 有效期限 and 至.
                 if (oResult["words_result"]["有效起始日期"] == null)
                 {
-                    oDrVlcs.版本 = "新版";
+                    oDrvLicense.版本 = "新版";
                     strDate = oResult["words_result"]["有效期限"]["words"].ToString();
-                    oDrVlcs.新版有效期限 = Convert.ToDateTime(strDate.Substring(0, 4) + "-" + strDate.Substring(4, 2) + "-" + strDate.Substring(6, 2));
+                    oDrvLicense.新版有效期限 = Convert.ToDateTime(strDate.Substring(0, 4) + "-" + strDate.Substring(4, 2) + "-" + strDate.Substring(6, 2));
                     strDate = oResult["words_result"]["至"]["words"].ToString();
-                    oDrVlcs.新版至 = Convert.ToDateTime(strDate.Substring(0, 4) + "-" + strDate.Substring(4, 2) + "-" + strDate.Substring(6, 2));
+                    oDrvLicense.新版至 = Convert.ToDateTime(strDate.Substring(0, 4) + "-" + strDate.Substring(4, 2) + "-" + strDate.Substring(6, 2));
                 }
                 else
                 {
-                    oDrVlcs.版本 = "旧版";
+                    oDrvLicense.版本 = "旧版";
                     strDate = oResult["words_result"]["有效起始日期"]["words"].ToString();
-                    oDrVlcs.旧版有效起始日期 = Convert.ToDateTime(strDate.Substring(0, 4) + "-" + strDate.Substring(4, 2) + "-" + strDate.Substring(6, 2));
+                    oDrvLicense.旧版有效起始日期 = Convert.ToDateTime(strDate.Substring(0, 4) + "-" + strDate.Substring(4, 2) + "-" + strDate.Substring(6, 2));
                     // In this layout 有效期限 is kept as raw text and not parsed as a date.
-                    oDrVlcs.旧版有效期限 = oResult["words_result"]["有效期限"]["words"].ToString();
+                    oDrvLicense.旧版有效期限 = oResult["words_result"]["有效期限"]["words"].ToString();
                 }
-                return oDrVlcs;
+                return oDrvLicense;
             }
             catch
             {
